@@ -62,9 +62,13 @@ namespace MSCS_ConStrMngr
 
                 // Get the dbname by chomping between the "Initial Catalog=" and ";" in the SQLOLEDB
                 string Delimiter = "Initial Catalog=";
-                // If "Initial Catalog=" is absent, IndexOf gives -1 and this cuts the first 15
-                // characters instead.
-                connstr = connstr.Substring(connstr.IndexOf(Delimiter) + Delimiter.Length);
+                // A connection string with no "Initial Catalog=" names no database here and is left out.
+                int Start = connstr.IndexOf(Delimiter);
+                if (Start == -1)
+                {
+                    continue;
+                }
+                connstr = connstr.Substring(Start + Delimiter.Length);
                 // With no ";" after the catalog, the rest of the string is taken as the name.
                 int end = connstr.IndexOf(";");
                 if (end != -1)
