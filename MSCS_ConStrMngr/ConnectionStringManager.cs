@@ -20,14 +20,14 @@ namespace MSCS_ConStrMngr
             // "connstr_db" property found; resources with none are left out.
             foreach (CommerceResource Resource in SiteConfig)
             {
-                var config = Resource.GetEnumerator();
-                while (config.MoveNext())
+                var PropertyNames = Resource.GetEnumerator();
+                while (PropertyNames.MoveNext())
                 {
                     // Any exception while reading a property is swallowed and that property is
                     // skipped, including a duplicate resource name on Add.
                     try
                     {
-                        var key = config.Current.ToString();
+                        var key = PropertyNames.Current.ToString();
                         if (key.IndexOf("connstr_db") == -1)
                         {
                             continue;
